@@ -101,6 +101,17 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void GameController_EnterExitCar_SwapsCarAndPlayerButtons()
+	{
+		GameController controller = Controller();
+
+		controller.gameObject.SendMessage("EnterExitCar");
+
+		Assert.True(controller.carButtons.activeInHierarchy);
+		Assert.False(controller.playerButtons.activeInHierarchy);
+	}
+
+	[Fact]
 	public void GameController_HideAndShowEnterButton_SwitchTheEasyButton()
 	{
 		GameController controller = Controller();

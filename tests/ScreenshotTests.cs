@@ -42,6 +42,16 @@ public class ScreenshotTests
 	}
 
 	[Fact]
+	public void ASave_ShowsItsPathAsATip_UntilTimeIntroShowSecondsHavePassed()
+	{
+		ScreenshotMaker maker = Maker();
+
+		Assert.Contains("GUI.Label: Saved at: ", Log(() => Frame(maker, KeyCode.Keypad1)));
+		Assert.Contains("GUI.Label: Saved at: ", Log(() => { Frame(maker); Frame(maker); }));
+		Assert.Equal("", Log(() => Frame(maker)));
+	}
+
+	[Fact]
 	public void SaveScreenshot_WritesAPngWithEachCaptureMethod_GetScreenshotOnlyForTheSynchronousOnes()
 	{
 		ScreenshotMaker maker = Maker();

@@ -27,6 +27,7 @@ public class GameController : MonoBehaviour
 
 		public void EnterExitCar()
 		{
+				ChangeButtons ();
 		}
 
 		public void RestartGame ()

@@ -80,6 +80,10 @@ public class ScreenshotMaker : MonoBehaviour
 	
 	void OnGUI()
 	{
+		if (!string.IsNullOrEmpty(tipText))
+		{
+			GUI.Label(new Rect(10, 10, Screen.width - 20, 30), tipText);
+		}
 	}
 	
 	public void SaveScreenshot(CaptureMethod method, string fileName)
@@ -146,6 +150,7 @@ public class ScreenshotMaker : MonoBehaviour
 		
 		
 		Debug.Log("Saved at: " + path);
+		tipText = "Saved at: " + path;
 		
 		// Moves past the number just used, because the asynchronous captures may not have written
 		// their files yet.
