@@ -47,15 +47,30 @@ namespace UnityEngine
 			live.Add(this);
 		}
 
-		public void SetActive(bool value) => active = value;
+		public void SetActive(bool value)
+		{
+			active = value;
+			foreach (Component component in components.ToArray())
+				Awake(component);
+		}
 
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T component = new T { name = name };
 			component.gameObject = this;
 			components.Add(component);
-			Invoke(component, "Awake", null);
+			Awake(component);
 			return component;
+		}
+
+		// As in the engine, a component on an inactive object wakes when the object is activated.
+		void Awake(Component component)
+		{
+			if (activeInHierarchy && !component.awake)
+			{
+				component.awake = true;
+				Invoke(component, "Awake", null);
+			}
 		}
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault(c => !c.destroyed);
@@ -83,6 +98,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
+		internal bool awake;
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
 		public GUIText guiText => gameObject.GetComponent<GUIText>();
