@@ -16,7 +16,6 @@ public class ScreenshotTests
 		Directory.CreateDirectory(folder);
 		if (!Camera.main)
 			Add<Camera>("MainCamera");
-		Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath().TrimEnd('/'));
 		ScreenshotMaker maker = Add<ScreenshotMaker>();
 		maker.gameObject.SendMessage("Start");
 		return maker;

@@ -24,7 +24,6 @@ public class ScreenshotMaker : MonoBehaviour
 	public float timeIntroShow = 2f;
 	private string tipText = string.Empty;
 	private int currentCounter = 1;
-	private static int tempFileCount = 0;
 
 	void Start()
 	{
@@ -118,6 +117,8 @@ public class ScreenshotMaker : MonoBehaviour
 			byte[] bytes = tex.EncodeToPNG();
 			
 			File.WriteAllBytes(path, bytes);
+			
+			DestroyObject(tex);
 		}
 		else if(method == CaptureMethod.ReadPixels_Asynch)
 		{
@@ -144,6 +145,8 @@ public class ScreenshotMaker : MonoBehaviour
 			byte[] bytes = tex.EncodeToPNG();
 			
 			File.WriteAllBytes(path, bytes);
+			
+			DestroyObject(tex);
 			
 		}
 		
@@ -211,6 +214,8 @@ public class ScreenshotMaker : MonoBehaviour
 		byte[] bytes = screenShot.EncodeToPNG();
 		File.WriteAllBytes(filePath, bytes);
 		
+		DestroyObject(screenShot);
+		
 	}
 	
 	public Texture2D GetScreenshot(CaptureMethod method)
@@ -219,23 +224,9 @@ public class ScreenshotMaker : MonoBehaviour
 		if(method == CaptureMethod.AppCapture_Synch)
 		{
 			
-			// A static counter gives each synchronous capture its own temporary file name.
-			string tempFilePath = Environment.GetEnvironmentVariable("TEMP") + "/screenshotBuffer" + tempFileCount + ".png";
-			tempFileCount++;
-			
-			Application.CaptureScreenshot(tempFilePath);
-			
-			string uriScreenshotBuffer = "file://" + tempFilePath.Replace(Path.DirectorySeparatorChar.ToString(), "/");
-			WWW www = new WWW(uriScreenshotBuffer);
-			
-			Texture2D screenshot = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
-			
-			// Blocks the main thread until the buffered file has loaded.
-			while(!www.isDone){}
-			
-			www.LoadImageIntoTexture(screenshot);
-			
-			File.Delete(tempFilePath);
+			// Captures the screen into a texture at once, so, as with ReadPixels_Synch, the result
+			// depends on when in the frame this is called.
+			Texture2D screenshot = ScreenCapture.CaptureScreenshotAsTexture();
 			
 			return screenshot;
 			

@@ -7,7 +7,6 @@ public class AdManager {
     public bool isAmazonVersion = false;
     public string appVersion = "1.0";
     public bool adEnabled = true;
-#if UNITY_ANDROID
     private Dictionary<string, string> REVMOB_APP_IDS = new Dictionary<string, string> ();
     private string androidAppIdRevMobAmazon = "YOUR_REVMOB_ANDROID_AMAZON_APP_ID";
     private string androidAppIdRevMobPlay = "YOUR_REVMOB_ANDROID_PLAY_APP_ID";
@@ -26,9 +25,6 @@ public class AdManager {
     private string iosLBSectionID = "YOUR_LEADBOLT_IOS_SECTION_ID";
     private string androidLBWebBannerSectionID = "YOUR_LEADBOLT_ANDROID_WEB_BANNER_SECTION_ID";
     private string iosLBWebBannerSectionID = "YOUR_LEADBOLT_IOS_WEB_BANNER_SECTION_ID";
-#elif UNITY_IOS
-
-#endif
     public string amazonAdColonyAppID = "YOUR_ADCOLONY_AMAZON_APP_ID";
     public string amazonAdColonyZoneId = "YOUR_ADCOLONY_AMAZON_ZONE_ID";
     public string androidAdColonyAppID = "YOUR_ADCOLONY_ANDROID_APP_ID";
@@ -74,7 +70,7 @@ public class AdManager {
         if (!adEnabled) {
             return;
         }
-        int randomValue = UnityEngine.Random.Range (1, 100);
+        int randomValue = UnityEngine.Random.Range (1, 101);
         if (randomValue <= percentage) {
             Upsight.sendContentRequest (placement, true, true, null);
         }
@@ -83,7 +79,7 @@ public class AdManager {
         if (!adEnabled) {
             return;
         }
-        int randomValue = UnityEngine.Random.Range (1, 100);
+        int randomValue = UnityEngine.Random.Range (1, 101);
         if (randomValue <= percentage && revmob != null) {
             revmob.ShowFullscreen ();
         }
@@ -93,7 +89,7 @@ public class AdManager {
         if (!adEnabled) {
             return;
         }
-        int randomValue = UnityEngine.Random.Range (1, 100);
+        int randomValue = UnityEngine.Random.Range (1, 101);
         if (randomValue <= percentage) {
             if (Chartboost.CBBinding.hasCachedInterstitial (null)) {
                 Chartboost.CBBinding.showInterstitial (null);
@@ -109,7 +105,7 @@ public class AdManager {
         if (!adEnabled) {
             return;
         }
-        int randomValue = UnityEngine.Random.Range (1, 100);
+        int randomValue = UnityEngine.Random.Range (1, 101);
         if (randomValue <= percentage) {
             AdController.initAdWithSectionId (androidLBSectionID, AdController.TYPE_DISPLAY);
             AdController.loadAd ();
@@ -120,7 +116,7 @@ public class AdManager {
         if (!adEnabled) {
             return;
         }
-        int randomValue = UnityEngine.Random.Range (1, 100);
+        int randomValue = UnityEngine.Random.Range (1, 101);
         if (randomValue <= percentage) {
             AdController.initAdWithSectionId (androidLBWebBannerSectionID, AdController.TYPE_DISPLAY);
             AdController.loadAd ();
@@ -131,7 +127,7 @@ public class AdManager {
         if (!adEnabled) {
             return;
         }
-        int randomValue = UnityEngine.Random.Range (1, 100);
+        int randomValue = UnityEngine.Random.Range (1, 101);
         if (randomValue <= percentage) {
 			AppLovin.ShowInterstitial();
 			AppLovin.PreloadInterstitial();
@@ -142,7 +138,7 @@ public class AdManager {
         if (!adEnabled) {
             return;
         }
-        int randomValue = UnityEngine.Random.Range (1, 100);
+        int randomValue = UnityEngine.Random.Range (1, 101);
         if (randomValue <= percentage) {
 			if(AdColony.IsVideoAvailable ())
 			{
@@ -169,7 +165,7 @@ public class AdManager {
 		if (!adEnabled) {
 			return;
 		}
-		int randomValue = UnityEngine.Random.Range (1, 100);
+		int randomValue = UnityEngine.Random.Range (1, 101);
 		if(randomValue > percentage)
 			return;
 		appnextAndroid.showPopupInActivity(androidAppNextPlacementLaunch);
@@ -181,7 +177,7 @@ public class AdManager {
         if (!adEnabled) {
             return;
         }
-        int randomValue = UnityEngine.Random.Range (1, 100);
+        int randomValue = UnityEngine.Random.Range (1, 101);
         if (randomValue <= percentage) {
             int random = UnityEngine.Random.Range (1, 8);
             switch (random) {

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's static services: Time, Input, Application, Screen, Debug, Random
-// and GUI. The host (the example or a test) sets the frame's time and released keys.
+// Stand-in for the Unity engine's static services: Time, Input, Application, ScreenCapture, Screen,
+// Debug, Random and GUI. The host (the example or a test) sets the frame's time and released keys.
 using System.Collections.Generic;
 using System.IO;
 
@@ -49,7 +49,12 @@ namespace UnityEngine
 		}
 
 		public static void CaptureScreenshot(string filename) =>
-			File.WriteAllBytes(filename, new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false).EncodeToPNG());
+			File.WriteAllBytes(filename, ScreenCapture.CaptureScreenshotAsTexture().EncodeToPNG());
+	}
+
+	public static class ScreenCapture
+	{
+		public static Texture2D CaptureScreenshotAsTexture() => new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
 	}
 
 	public static class Screen

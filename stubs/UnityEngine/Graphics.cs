@@ -1,10 +1,8 @@
-// Stand-in for the Unity engine's textures, cameras, GUI elements, WWW and Collider. There is no
+// Stand-in for the Unity engine's textures, cameras, GUI elements and Collider. There is no
 // renderer: rendering and reading pixels draw nothing, so every image is black, of the right size.
-// PNG bytes are encoded by StbImageWriteSharp and decoded by StbImageSharp.
-using System;
+// PNG bytes are encoded by StbImageWriteSharp.
 using System.IO;
 using System.Linq;
-using StbImageSharp;
 using StbImageWriteSharp;
 
 namespace UnityEngine
@@ -32,14 +30,8 @@ namespace UnityEngine
 		public byte[] EncodeToPNG()
 		{
 			using MemoryStream png = new MemoryStream();
-			new ImageWriter().WritePng(pixels, width, height, StbImageWriteSharp.ColorComponents.RedGreenBlue, png);
+			new ImageWriter().WritePng(pixels, width, height, ColorComponents.RedGreenBlue, png);
 			return png.ToArray();
-		}
-
-		internal void LoadPNG(byte[] png)
-		{
-			ImageResult image = ImageResult.FromMemory(png, StbImageSharp.ColorComponents.RedGreenBlue);
-			(width, height, pixels) = (image.Width, image.Height, image.Data);
 		}
 	}
 
@@ -64,18 +56,6 @@ namespace UnityEngine
 	}
 
 	public class WaitForEndOfFrame { }
-
-	public class WWW
-	{
-		readonly byte[] bytes;
-
-		// Reads a file:// URL at once.
-		public WWW(string url) => bytes = File.ReadAllBytes(new Uri(url).LocalPath);
-
-		public bool isDone => true;
-
-		public void LoadImageIntoTexture(Texture2D texture) => texture.LoadPNG(bytes);
-	}
 
 	public class GUIText : Behaviour
 	{
