@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Collections;
 using UnityEngine;
@@ -92,8 +91,8 @@ public class ScreenshotMaker : MonoBehaviour
 		// gives screenshots/phone-1.png.
 		string path = folder+"/"+fileName+currentCounter+".png";
 		
-		if(!Directory.Exists(Application.dataPath + "/../screenshots")){
-			Directory.CreateDirectory(Application.dataPath + "/../screenshots");
+		if(!Directory.Exists(folder)){
+			Directory.CreateDirectory(folder);
 		}
 		
 		// Skips numbers already on disk so earlier captures are not overwritten, even after the
@@ -226,9 +225,7 @@ public class ScreenshotMaker : MonoBehaviour
 			
 			// Captures the screen into a texture at once, so, as with ReadPixels_Synch, the result
 			// depends on when in the frame this is called.
-			Texture2D screenshot = ScreenCapture.CaptureScreenshotAsTexture();
-			
-			return screenshot;
+			return ScreenCapture.CaptureScreenshotAsTexture();
 			
 		}
 		else if(method == CaptureMethod.ReadPixels_Synch)
